@@ -152,22 +152,10 @@ public static class Example
 		bus.tag="Player";
 		bus.AddComponent<Collider>();
 		bus.AddComponent<BusParking>();
-		HealthBar bar=bus.AddComponent<HealthBar>();
-		bar.levelFail=levelFail;
-		bar.currentHeatlh=Make("Health",bus.transform).AddComponent<Image>();
-		bar.healthRatio=Make("HealthRatio",bus.transform).AddComponent<Text>();
-		HealthBar1 bar1=Make("Bus1",scene).AddComponent<HealthBar1>();
-		bar1.levelFail=levelFail;
-		bar1.currentHeatlh=Make("Health1",bar1.transform).AddComponent<Image>();
-		bar1.healthRatio=Make("HealthRatio1",bar1.transform).AddComponent<Text>();
-		HealthBar2 bar2=Make("Bus2",scene).AddComponent<HealthBar2>();
-		bar2.levelFail=levelFail;
-		bar2.currentHeatlh=Make("Health2",bar2.transform).AddComponent<Image>();
-		bar2.healthRatio=Make("HealthRatio2",bar2.transform).AddComponent<Text>();
-		HealthBar3 bar3=Make("Bus3",scene).AddComponent<HealthBar3>();
-		bar3.levelFail=levelFail;
-		bar3.currentHeatlh=Make("Health3",bar3.transform).AddComponent<Image>();
-		bar3.healthRatio=Make("HealthRatio3",bar3.transform).AddComponent<Text>();
+		Bar(bus.AddComponent<HealthBar>(),levelFail,"");
+		Bar(Make("Bus1",scene).AddComponent<HealthBar1>(),levelFail,"1");
+		Bar(Make("Bus2",scene).AddComponent<HealthBar2>(),levelFail,"2");
+		Bar(Make("Bus3",scene).AddComponent<HealthBar3>(),levelFail,"3");
 		Make("Door",bus.transform).AddComponent<Door>().target=Make("Seat",bus.transform).transform;
 
 		// A passenger waits at each pickup point, and is dropped again at the drop point.
@@ -195,6 +183,17 @@ public static class Example
 		InGameMenuHandler inGameMenu=Make("InGameMenu",scene).AddComponent<InGameMenuHandler>();
 		inGameMenu.pauseMenu=pauseMenu;
 		inGameMenu.loadlevel="Game";
+	}
+
+	/// <summary>
+	/// Sets the fields that the four kinds of health bar share.
+	/// </summary>
+	static void Bar (dynamic bar, GameObject levelFail, string kind)
+	{
+		Transform bus=bar.transform;
+		bar.levelFail=levelFail;
+		bar.currentHeatlh=Make("Health"+kind,bus).AddComponent<Image>();
+		bar.healthRatio=Make("HealthRatio"+kind,bus).AddComponent<Text>();
 	}
 
 	static GameObject Make (string name, Transform parent, bool active=true)
