@@ -71,6 +71,7 @@ public class GameMenuHandler : MonoBehaviour
 
 			case "MainMenu":
 			
+				indicator.PickIndex=0;
 				Time.timeScale=1;
 				SceneManager.LoadScene("Menu");
 
@@ -78,6 +79,7 @@ public class GameMenuHandler : MonoBehaviour
 
 			case "Restart":
 
+				indicator.PickIndex=0;
 				Time.timeScale=1;
 				SceneManager.LoadScene("Game");
 			
@@ -96,6 +98,7 @@ public class GameMenuHandler : MonoBehaviour
 
 			case "Next":
 				
+				indicator.PickIndex=0;
 				Time.timeScale=1;
 				// Static, so it outlives the scene load below.
 				loadLevelScreen=true;

@@ -38,6 +38,7 @@ public class InGameMenuHandler : MonoBehaviour
 
 			 case "MainMenu":
 			 
+				indicator.PickIndex=0;
 				Time.timeScale=1;
 				SceneManager.LoadScene("Menu");
 

@@ -10,7 +10,7 @@ public class indicator : MonoBehaviour
 	private	Transform target;
 	public Transform[] PickUpPoints; 
 	/// <summary>
-	/// Static, so it survives scene loads; InGameMenuHandler sets it to 0 before Restart and Next.
+	/// Static, so it survives scene loads; the menus set it to 0 before they leave or reload a level.
 	/// </summary>
 	public static int PickIndex=0;
 	bool once;

@@ -69,15 +69,17 @@ public class GameTests : Play
 		Input("GameMenu OnButton Game1","GameMenu OnButton Game2","GameMenu OnButton Game3");
 		Assert.Equal(3,console.ToString().Split('\n').Where(l => l.StartsWith("Open URL https://")).Distinct().Count());
 
-		Input("GameMenu OnButton Pause","GameMenu OnButton Restart");
+		Input("Door OnTriggerEnter Padestrian","GameMenu OnButton Pause","GameMenu OnButton Restart");
+		Assert.Equal(0,indicator.PickIndex);
 		Assert.Contains("Ad asked for: incentivized",console.ToString());
 		Assert.Equal("Game",SceneManager.GetActiveScene().name);
 		Assert.False(Showing("PauseMenu"));
 		Assert.True(Showing("ObjectiveScreen"));
 
-		Input("GameMenu OnButton MainMenu");
+		Input("Door OnTriggerEnter Padestrian","GameMenu OnButton MainMenu");
 		Assert.Equal("Menu",SceneManager.GetActiveScene().name);
 		Assert.Equal(1,Time.timeScale);
+		Assert.Equal(0,indicator.PickIndex);
 	}
 
 	[Fact]
@@ -85,8 +87,10 @@ public class GameTests : Play
 	{
 		StaticClass.levelIndex=9;
 		Example.Open("Game");
-		Input("GameMenu OnButton Next");
+		Input("Door OnTriggerEnter Padestrian","Door OnTriggerEnter Padestrian","Door OnTriggerEnter Padestrian","GameMenu OnButton Next");
 		Assert.Equal(10,StaticClass.levelIndex);
+		Assert.Equal(0,indicator.PickIndex);
+		Assert.False(Showing("LevelFinish"));
 		Assert.True(GameMenuHandler.loadLevelScreen);
 		Assert.Equal(new[] { "Level10" },ShowingOf("Level",10));
 		Assert.Contains("Ad asked for: incentivized",console.ToString());
@@ -130,7 +134,7 @@ public class GameTests : Play
 		Assert.False(Showing("PauseMenu"));
 
 		Find("InGameMenu").GetComponent<InGameMenuHandler>().loadlevel="Game2";
-		foreach((string button,string scene) in new[] { ("Restart","Game"), ("Next","Game2") })
+		foreach((string button,string scene) in new[] { ("Restart","Game"), ("Next","Game2"), ("MainMenu","Menu") })
 		{
 			indicator.PickIndex=2;
 			Time.timeScale=0;
