@@ -31,7 +31,7 @@ public class Drop : MonoBehaviour
 				if(passengerIndex[i])
 				{
 
-					passengers[i].transform.eulerAngles=GameObject.FindGameObjectWithTag("Player").transform.right;
+					passengers[i].transform.forward=GameObject.FindGameObjectWithTag("Player").transform.right;
 					// Turns the passenger 180 degrees about Y.
 					passengers[i].transform.eulerAngles=new Vector3(passengers[i].transform.eulerAngles.x,passengers[i].transform.eulerAngles.y+180f,passengers[i].transform.eulerAngles.z);
 					passengers[i].transform.SetParent(leaveTarget);

@@ -90,6 +90,7 @@ public class BusTests : Play
 		Input("Drop OnTriggerEnter Player");
 		Assert.True(Drop.reached);
 
+		Find("Bus").transform.eulerAngles=new Vector3(0,30,0);
 		Input("Door OnTriggerEnter Padestrian","Door OnTriggerEnter Padestrian","Drop SetIndex 1","Drop DropPassenger");
 		Drop drop=Find("Drop").GetComponent<Drop>();
 		GameObject passenger=drop.GetPassengers()[1];
@@ -97,7 +98,8 @@ public class BusTests : Play
 		Assert.False(Showing("Passenger1"));
 		Assert.Same(drop.leaveTarget,passenger.transform.parent);
 		Assert.Equal(drop.exit.position,passenger.transform.position);
-		Assert.Equal(180,passenger.transform.eulerAngles.y);
+		// Faces along the bus's right, turned about: the bus's left.
+		Assert.Equal(300,passenger.transform.eulerAngles.y,3);
 		Assert.True(passenger.GetComponent<Animator>().GetBool("walk"));
 		Assert.False(drop.passengerIndex[1]);
 

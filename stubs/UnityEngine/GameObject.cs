@@ -184,16 +184,23 @@ namespace UnityEngine
 			parent?.children.Add(this);
 		}
 
-		/// <summary>
-		/// Turns toward the target's position: the pitch about X and the heading about Y, in degrees
-		/// from 0 to 360, and no roll.
-		/// </summary>
 		public void LookAt (Transform target)
 		{
-			float x=target.position.x-position.x, y=target.position.y-position.y, z=target.position.z-position.z;
-			float pitch=-MathF.Atan2(y,MathF.Sqrt(x*x+z*z))*180f/MathF.PI;
-			float heading=MathF.Atan2(x,z)*180f/MathF.PI;
-			eulerAngles=new Vector3((pitch+360f)%360f,(heading+360f)%360f,0);
+			forward=new Vector3(target.position.x-position.x,target.position.y-position.y,target.position.z-position.z);
+		}
+
+		/// <summary>
+		/// Turns to face along the direction: the pitch about X and the heading about Y, in degrees
+		/// from 0 to 360, and no roll.
+		/// </summary>
+		public Vector3 forward
+		{
+			set
+			{
+				float pitch=-MathF.Atan2(value.y,MathF.Sqrt(value.x*value.x+value.z*value.z))*180f/MathF.PI;
+				float heading=MathF.Atan2(value.x,value.z)*180f/MathF.PI;
+				eulerAngles=new Vector3((pitch+360f)%360f,(heading+360f)%360f,0);
+			}
 		}
 
 		/// <summary>
