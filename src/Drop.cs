@@ -36,7 +36,7 @@ public class Drop : MonoBehaviour
 					passengers[i].transform.eulerAngles=new Vector3(passengers[i].transform.eulerAngles.x,passengers[i].transform.eulerAngles.y+180f,passengers[i].transform.eulerAngles.z);
 					passengers[i].transform.SetParent(leaveTarget);
 					passengers[i].SetActive(true);
-					passengers[i].transform.position=new Vector3(exit.position.x,exit.position.y,exit.position.z);
+					passengers[i].transform.position=exit.position;
 					passengers[i].GetComponent<Animator>().SetBool("walk",true);
 					passengerIndex[i]=false;
 				}

@@ -38,7 +38,7 @@ public class LevelMasterHandler : MonoBehaviour
 			levels[i].SetActive(false);
 		}
 		levels[StaticClass.levelIndex-1].SetActive(true);
-		objectiveStatement.GetComponent<Text>().text=objectiveStatements[StaticClass.levelIndex-1];
+		objectiveStatement.text=objectiveStatements[StaticClass.levelIndex-1];
 	}
 
 	public void LevelWinFunction ()
