@@ -164,7 +164,7 @@ public static class Example
 		arrow.levelFinish=Make("LevelFinish",scene,false);
 		arrow.PickUpPoints=Enumerable.Range(1,3).Select(n => Make("PickUp"+n,scene).transform).ToArray();
 		GameObject[] passengers=arrow.PickUpPoints.Select(point => Make(point.name.Replace("PickUp","Passenger"),scene)).ToArray();
-		for(int i=0;i<3;i++)
+		for(int i=0;i<passengers.Length;i++)
 		{
 			arrow.PickUpPoints[i].position=new Vector3(i==1 ? 20 : 0,0,10+i*10);
 			passengers[i].tag="Padestrian";
